@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class CloseApp : MonoBehaviour
+{
+    public void CloseAppExec() {
+        Application.Quit();
+    }
+}
