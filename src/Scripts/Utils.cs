@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 
@@ -12,4 +14,25 @@ public class StatModifier
     public float receivingDamageMult = 1f;
     public float speedMult = 1f;
     public float damageMult = 1f;
+}
+
+public class Utils
+{
+    public List<GraphicRaycaster> canvasesGraphicRaycasters = new();
+
+    public bool OnPointerEnterCheck(GameObject go, PointerEventData eventData) {
+        GameObject top = GetTopObject(eventData);
+        return !top || top.transform.IsChildOf(go.transform);
+    }
+
+    public bool OnPointerExitCheck(GameObject go, PointerEventData eventData) {
+        GameObject top = GetTopObject(eventData);
+        return !top || !top.transform.IsChildOf(go.transform);
+    }
+
+    GameObject GetTopObject(PointerEventData eventData) {
+        List<RaycastResult> results = new();
+        foreach (var raycaster in canvasesGraphicRaycasters) raycaster.Raycast(eventData, results);
+        return results.Count > 0 ? results[0].gameObject : null;
+    }
 }
