@@ -22,19 +22,16 @@ public static class LayoutRebuilder
 public class GraphicRaycaster : MonoBehaviour
 {
     public void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) {
-        List<RaycastResult> hits = new();
-        Collect(transform, eventData.position, hits);
-        hits.Reverse();
-        resultAppendList.AddRange(hits);
+        Collect(transform, eventData.position, resultAppendList);
     }
 
     static void Collect(Transform parent, Vector2 position, List<RaycastResult> hits) {
-        for (int i = 0; i < parent.childCount; i++) {
+        for (int i = parent.childCount - 1; i >= 0; i--) {
             Transform child = parent.GetChild(i);
             if (!child.gameObject) continue;
+            Collect(child, position, hits);
             if (child is RectTransform r && r.rect.Contains(new(position.x - r.position.x, position.y - r.position.y)))
                 hits.Add(new RaycastResult { gameObject = child.gameObject });
-            Collect(child, position, hits);
         }
     }
 }

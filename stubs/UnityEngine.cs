@@ -156,8 +156,7 @@ public class Camera : Component
 
     public Vector3 ScreenToWorldPoint(Vector3 position) {
         float unitsPerPixel = orthographicSize * 2f / Screen.height;
-        Vector3 center = transform.position;
-        return new(center.x + (position.x - Screen.width / 2f) * unitsPerPixel, center.y + (position.y - Screen.height / 2f) * unitsPerPixel, center.z + position.z);
+        return transform.position + new Vector3((position.x - Screen.width / 2f) * unitsPerPixel, (position.y - Screen.height / 2f) * unitsPerPixel, position.z);
     }
 }
 

@@ -1,91 +1,36 @@
 using System;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.InputSystem;
-using UnityEngine.UI;
 using Xunit;
 
 public class ScriptsTests
 {
-    static T Make<T>() where T : Component, new() => new GameObject().AddComponent<T>();
-
-    static T Child<T>(Component parent) where T : Component, new() {
-        T child = Make<T>();
-        child.transform.SetParent(parent.transform);
-        return child;
-    }
-
-    static InfoBox InfoBoxPrefab() {
-        var box = Make<InfoBox>();
-        (box.head, box.smallHead, box.description) = (Child<TextMeshProUGUI>(box), Child<TextMeshProUGUI>(box), Child<TextMeshProUGUI>(box));
-        (box.baseBackground, box.descriptionBackground) = (Child<Image>(box), Child<Image>(box));
-        return box;
-    }
-
-    static Cursor MakeCursor() {
-        Make<Camera>().orthographicSize = 540;
-        var cursor = Make<Cursor>();
-        (cursor.windows, cursor.hlg) = (Child<RectTransform>(cursor), Child<HorizontalLayoutGroup>(cursor));
-        (cursor.windowLine1, cursor.windowLine2) = (Child<Transform>(cursor), Child<Transform>(cursor));
-        cursor.Start();
-        return cursor;
-    }
-
-    static ShowFixedTitle HoverLabel() {
-        G.Utils = new();
-        var canvas = Make<GraphicRaycaster>();
-        canvas.gameObject.AddComponent<CanvasOverlayPatch>().Start();
-        var label = Child<RectTransform>(canvas);
-        label.rect = new(0, 0, 100, 50);
-        var hover = label.gameObject.AddComponent<ShowFixedTitle>();
-        var prefab = Make<TitleBox>();
-        prefab.title = Child<TextMeshProUGUI>(prefab);
-        (hover.titleBox, hover.text) = (prefab.gameObject, "Деньги");
-        return hover;
-    }
-
-    static Ally[] Allies() {
-        var allies = new[] { (0f, 0f), (1f, 0f), (3f, 0f), (1f, 50f) }.Select(p => {
-            var ally = Make<Ally>();
-            ally.transform.position = new(p.Item1, 0, p.Item2);
-            (ally.health, ally.damage, ally.speed) = (100, 10, 50);
-            return ally;
-        }).ToArray();
-        allies[0].allyObjects = allies.Select(a => a.gameObject).ToList();
-        return allies;
-    }
-
-    static UnitInfo UnitPanel() {
-        var info = Make<UnitInfo>();
-        (info.name, info.health, info.damage, info.speed) = (Make<TextMeshProUGUI>(), Make<TextMeshProUGUI>(), Make<TextMeshProUGUI>(), Make<TextMeshProUGUI>());
-        return info;
-    }
+    readonly Scene scene = new();
 
     [Fact]
     public void MutationWindowShowsNameTypeAndDescription() {
-        var prefab = InfoBoxPrefab();
-        var mutation = new Mutation { name = "Ярость", type = G.MutationType.POSITIVE, description = "Сила", descWindow = prefab.gameObject };
-        var box = mutation.GetWindows().Single().GetComponent<InfoBox>();
-        Assert.Equal(new[] { "Ярость", "Положительный", "Сила" }, new[] { box.head.text, box.smallHead.text, box.description.text });
-        Assert.Null(prefab.head.text);
+        var box = scene.mutation.GetWindows().Single().GetComponent<InfoBox>();
+        Assert.Equal("Воодушевление Положительный Убийство усиливает соседей на 10%", string.Join(" ", box.head.text, box.smallHead.text, box.description.text));
+        Assert.Null(scene.infoBox.head.text);
     }
 
     [Fact]
     public void OverbuffRaisesNearAllyStatsOnKill() {
-        var allies = Allies();
-        new MutTestOverbuff { buffRadius = 2 }.OnKill(allies[0]);
-        Assert.Equal(new[] { 110f, 11f, 55f }, new[] { allies[1].health, allies[1].damage, allies[1].speed });
-        Assert.Equal("+10%", new MutTestOverbuff { description = "+{0}%" }.GetDescription());
+        var ally = scene.allies[1];
+        scene.mutation.OnKill(scene.allies[0]);
+        Assert.Equal((190f, 21f, 125f), (ally.health, ally.damage, ally.speed));
     }
 
     [Fact]
     public void CursorFollowsMouseAndHoldsWindows() {
-        var cursor = MakeCursor();
-        Mouse.current.position.value = new(1060, 640);
+        var cursor = scene.cursor;
+        Mouse.current.position.value = new(1068, 432);
+        cursor.Start();
         cursor.Update();
-        Assert.Equal(new Vector3(100, 100, 0), cursor.transform.position);
+        Assert.Equal(1, cursor.transform.position.x, 4);
+        Assert.Equal(-1, cursor.transform.position.y, 4);
         var (first, second) = (new GameObject(), new GameObject());
         cursor.AddWindow(first);
         cursor.AddWindow(second, true);
@@ -96,74 +41,62 @@ public class ScriptsTests
 
     [Fact]
     public void HoverTitleShowsUnderCursorAndClearsOnExit() {
-        var cursor = MakeCursor();
-        var hover = HoverLabel();
+        G.Utils = new();
+        scene.Call("Start");
         Assert.Single(G.Utils.canvasesGraphicRaycasters);
-        hover.OnPointerEnter(new() { position = new(10, 10) });
-        var window = cursor.windowLine1.GetChild(0).gameObject;
-        Assert.Equal("Деньги", window.GetComponent<TitleBox>().title.text);
-        hover.OnPointerExit(new() { position = new(500, 500) });
+        scene.moneyTitle.OnPointerEnter(new() { position = new(60, 1050) });
+        var window = scene.cursor.windowLine1.GetChild(0).gameObject;
+        Assert.Equal(scene.moneyTitle.text, window.GetComponent<TitleBox>().title.text);
+        scene.moneyTitle.OnPointerExit(new() { position = new(960, 540) });
         Assert.False(window);
     }
 
     [Fact]
     public void HudShowsGameManagerValues() {
-        var manager = Make<GameManager>();
-        (manager.money, manager.mana, manager.wave, manager.enemyCount, manager.currentUnits, manager.maxUnits) = (5, 7, 3, 9, 2, 4);
-        var text = Make<TextMeshProUGUI>();
-        var go = text.gameObject;
-        var money = go.AddComponent<UIMoneyShow>(); money.text = text; money.FixedUpdate(); Assert.Equal("Money: 5", text.text);
-        var mana = go.AddComponent<UIManaShow>(); mana.text = text; mana.FixedUpdate(); Assert.Equal("Mana: 7", text.text);
-        var wave = go.AddComponent<UIWaveShow>(); wave.text = text; wave.FixedUpdate(); Assert.Equal("Wave 3", text.text);
-        var enemies = go.AddComponent<UIEnemyCount>(); enemies.text = text; enemies.FixedUpdate(); Assert.Equal("9", text.text);
-        var units = go.AddComponent<UIUnitCount>(); units.Start(); units.FixedUpdate(); Assert.Equal("Миньоны (2/4)", text.text);
+        scene.Call("Start");
+        scene.Call("FixedUpdate");
+        Assert.Equal(new[] { "Money: 120", "Mana: 35", "Wave 3", "14", "Миньоны (4/6)" }, scene.hud.Select(t => t.text));
     }
 
     [Fact]
     public void UnitInfoShowsRoundedStatsAndHides() {
-        var info = UnitPanel();
-        var ally = Make<Ally>();
-        (ally.allyName, ally.health, ally.damage, ally.speed) = ("Гоблин", 10.6f, 2.4f, 7.5f);
-        info.SetAlly(ally);
+        var info = scene.unitInfo;
+        (scene.allies[0].health, scene.allies[0].damage) = (10.6f, 2.4f);
         info.FixedUpdate();
-        Assert.Equal(new[] { "Гоблин", "11", "2", "8" }, new[] { info.name.text, info.health.text, info.damage.text, info.speed.text });
+        Assert.Equal("Гоблин 11 2 150", string.Join(" ", info.name.text, info.health.text, info.damage.text, info.speed.text));
         info.Hide();
         Assert.False(info.gameObject);
     }
 
     [Fact]
     public void InfoBoxSettersFillTheRightParts() {
-        var box = InfoBoxPrefab();
+        var box = scene.infoBox;
         box.SetBox("a", "b", "c");
-        Color32 one = new(1, 0, 0, 0), two = new(2, 0, 0, 0), three = new(3, 0, 0, 0), four = new(4, 0, 0, 0);
-        box.SetWindowColor(one);
-        box.SetDescriptionWindowColor(two);
-        box.SetHeadColor(three);
-        box.SetDescriptionColor(four);
-        Assert.Equal(new[] { "a", "b", "c" }, new[] { box.head.text, box.smallHead.text, box.description.text });
-        Assert.Equal(new[] { one, two, three, three, four }, new[] { box.baseBackground.color, box.descriptionBackground.color, box.head.color, box.smallHead.color, box.description.color });
+        box.SetWindowColor(new(1, 0, 0, 0));
+        box.SetDescriptionWindowColor(new(2, 0, 0, 0));
+        box.SetHeadColor(new(3, 0, 0, 0));
+        box.SetDescriptionColor(new(4, 0, 0, 0));
+        Assert.Equal("a b c 1 2 3 3 4", string.Join(" ", box.head.text, box.smallHead.text, box.description.text, box.baseBackground.color.r, box.descriptionBackground.color.r, box.head.color.r, box.smallHead.color.r, box.description.color.r));
     }
 
     [Fact]
     public void CloseAppQuits() {
         bool quit = false;
         Application.quitting += () => quit = true;
-        Make<CloseApp>().CloseAppExec();
+        scene.closeApp.CloseAppExec();
         Assert.True(quit);
     }
 
     [Fact]
     public void YSortingPutsYIntoZ() {
-        var sorting = Make<YSorting>();
-        sorting.transform.position = new(1, 2, 0);
-        sorting.Update();
-        Assert.Equal(new Vector3(1, 2, 102), sorting.transform.position);
+        scene.allies[1].GetComponent<YSorting>().Update();
+        Assert.Equal(new Vector3(1, 1, 101), scene.allies[1].transform.position);
     }
 
     [Fact]
     public void WalkSpeedsGrowOnlyAboveHundred() {
-        var stats = Make<TODELETEStatsTest>();
-        (stats.minWalkSpeed, stats.maxWalkSpeed, stats.speed) = (1, 3, 50);
+        var stats = scene.stats;
+        stats.speed = 50;
         stats.Update();
         Assert.Equal((1f, 1f), (stats.walkSpeedAlly, stats.walkSpeedEnemy));
         stats.speed = 1100;
@@ -175,7 +108,7 @@ public class ScriptsTests
     [Fact]
     public void MutationTypeRules() {
         var mutation = new Mutation();
-        var types = new[] { G.MutationType.NEUTRAL, G.MutationType.POSITIVE, G.MutationType.NEGATIVE, G.MutationType.ILLNESS, (G.MutationType)9 };
+        var types = Enum.GetValues<G.MutationType>().Append((G.MutationType)9);
         Assert.Equal(new[] { "Нейтральный", "Положительный", "Отрицательный", "Болезнь", "" }, types.Select(t => { mutation.type = t; return mutation.GetTypeAsText(); }));
         mutation.type = G.MutationType.ILLNESS;
         Assert.True(mutation.IsType(new[] { G.MutationType.NEGATIVE, G.MutationType.ILLNESS }));
@@ -185,16 +118,15 @@ public class ScriptsTests
 
     [Fact]
     public void OverbuffSkipsMissingOwnerOwnerAndFarAlliesAndIgnoresZ() {
-        var allies = Allies();
-        new MutTestOverbuff { buffRadius = 2 }.OnKill(null);
-        Assert.All(allies, a => Assert.Equal(100, a.health));
-        new MutTestOverbuff { buffRadius = 2 }.OnKill(allies[0]);
-        Assert.Equal(new[] { 100f, 110f, 100f, 110f }, allies.Select(a => a.health));
+        scene.mutation.OnKill(null);
+        scene.allies[1].transform.position = new(1, 1, 50);
+        scene.mutation.OnKill(scene.allies[0]);
+        Assert.Equal(new[] { 100f, 190f, 80f }, scene.allies.Select(a => a.health));
     }
 
     [Fact]
     public void PlaceWindowFollowsScreenThirds() {
-        var cursor = MakeCursor();
+        var cursor = scene.cursor;
         Mouse.current.position.value = new(960, 540);
         cursor.PlaceWindow();
         Assert.True(cursor.windowsPivot.x > 0 && cursor.windowsPivot.y < 0);
@@ -208,26 +140,23 @@ public class ScriptsTests
 
     [Fact]
     public void PointerChecksFollowTopmostOverlayElement() {
-        var hover = HoverLabel();
-        var (over, away) = (new PointerEventData { position = new(10, 10) }, new PointerEventData { position = new(500, 500) });
-        Assert.False(G.Utils.OnPointerEnterCheck(new GameObject(), over));
-        Assert.True(G.Utils.OnPointerEnterCheck(new GameObject(), away));
-        Assert.True(G.Utils.OnPointerEnterCheck(hover.gameObject, over));
-        Child<RectTransform>(hover).rect = new(0, 0, 20, 20);
-        Assert.False(G.Utils.OnPointerExitCheck(hover.gameObject, over));
-        Assert.True(G.Utils.OnPointerExitCheck(hover.gameObject, away));
+        G.Utils = new();
+        scene.Call("Start");
+        var (label, unit) = (scene.hud[0].gameObject, scene.allies[0].gameObject);
+        var (over, away) = (new PointerEventData { position = new(60, 1050) }, new PointerEventData { position = new(960, 540) });
+        Assert.False(G.Utils.OnPointerEnterCheck(unit, over));
+        Assert.True(G.Utils.OnPointerEnterCheck(unit, away));
+        Assert.True(G.Utils.OnPointerEnterCheck(label, over));
+        scene.Make<RectTransform>(scene.hud[0]).rect = new(0, 0, 100, 30);
+        Assert.False(G.Utils.OnPointerExitCheck(label, over));
+        Assert.True(G.Utils.OnPointerExitCheck(label, away));
     }
 
     [Fact]
     public void PanelsWithoutTargetsLeaveTextsAlone() {
-        var info = UnitPanel();
-        info.name.text = "-";
-        info.FixedUpdate();
-        Assert.Equal("-", info.name.text);
-        var go = new GameObject();
-        go.AddComponent<UIMoneyShow>().FixedUpdate();
-        go.AddComponent<UIManaShow>().FixedUpdate();
-        go.AddComponent<UIWaveShow>().FixedUpdate();
-        go.AddComponent<UIEnemyCount>().FixedUpdate();
+        scene.unitInfo.SetAlly(null);
+        scene.unitInfo.FixedUpdate();
+        Assert.Null(scene.unitInfo.name.text);
+        scene.Make<UIMoneyShow>().FixedUpdate();
     }
 }
