@@ -19,7 +19,7 @@ public static class G
     public static class Entities
     {
         public static List<Entity> GetEntities(GameObject[] objects) {
-            return objects.Select(o => o.GetComponent<Entity>()).Where(e => e).ToList();
+            return objects.Select(o => o.GetComponent<Entity>()).ToList();
         }
     }
 }
