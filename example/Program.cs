@@ -17,7 +17,7 @@ void Step(string name, Action action) {
         scene.Call("FixedUpdate");
     }
     Console.WriteLine($"== {name}\nHUD: {string.Join(" | ", scene.hud.Select(t => t.text))}\nCursor {cursor.transform.position}, pivot {cursor.windowsPivot}, windows {Windows(cursor.windowLine1)}");
-    foreach (var ally in scene.allies) Console.WriteLine($"  {ally.allyName}: {ally.health}/{ally.damage}/{ally.speed}, z {ally.transform.position.z}");
+    foreach (var ally in scene.allies) Console.WriteLine($"  {ally.allyName}: health/damage/speed {ally.health}/{ally.damage}/{ally.speed}, z {ally.transform.position.z}");
     Console.WriteLine((info ? $"UnitInfo: {info.name.text} {info.health.text} {info.damage.text} {info.speed.text}" : "UnitInfo hidden") + $"\nWalk speeds: {stats.walkSpeedAlly}, {stats.walkSpeedEnemy}");
 }
 
