@@ -82,7 +82,7 @@ public class Scene
     }
 
     public void Call(string method) {
-        foreach (var component in components.ToList())
+        foreach (var component in components)
             if (component) component.GetType().GetMethod(method)?.Invoke(component, null);
     }
 }
