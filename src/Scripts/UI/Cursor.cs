@@ -24,7 +24,7 @@ public class Cursor : MonoBehaviour
     }
 
     public void Update() {
-        transform.position = (Vector2) (cam.ScreenToWorldPoint(Mouse.current.position.ReadValue()) * Vector2.one);
+        transform.position = (Vector2) cam.ScreenToWorldPoint(Mouse.current.position.ReadValue());
 
         PlaceWindow();
         ApplyWindowsPivot();
