@@ -52,9 +52,9 @@ public class Cursor : MonoBehaviour
 
     public void SetWindowPivot(float? x = null, float? y = null) {
         if (x != null)
-            windowsPivot = new Vector2(Mathf.Lerp(windowsPivot.x, x!.Value, 10f * Time.deltaTime), windowsPivot.y);
+            windowsPivot = new Vector2(Mathf.Lerp(windowsPivot.x, x.Value, 10f * Time.deltaTime), windowsPivot.y);
         if (y != null)
-            windowsPivot = new Vector2(windowsPivot.x, Mathf.Lerp(windowsPivot.y, y!.Value, 10f * Time.deltaTime));
+            windowsPivot = new Vector2(windowsPivot.x, Mathf.Lerp(windowsPivot.y, y.Value, 10f * Time.deltaTime));
     }
 
     public void ApplyWindowsPivot() {
