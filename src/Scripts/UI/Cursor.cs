@@ -82,11 +82,11 @@ public class Cursor : MonoBehaviour
         LayoutRebuild();
     }
 
-    public void LayoutRebuild(GameObject? go = null) {
+    public void LayoutRebuild(GameObject go = null) {
         LayoutRebuilder.ForceRebuildLayoutImmediate(windowLine1.gameObject.GetComponent<RectTransform>());
         LayoutRebuilder.ForceRebuildLayoutImmediate(windowLine2.gameObject.GetComponent<RectTransform>());
         LayoutRebuilder.ForceRebuildLayoutImmediate(hlg.gameObject.GetComponent<RectTransform>());
         if (go && go.GetComponent<RectTransform>())
-            LayoutRebuilder.ForceRebuildLayoutImmediate(go.gameObject.GetComponent<RectTransform>());
+            LayoutRebuilder.ForceRebuildLayoutImmediate(go.GetComponent<RectTransform>());
     }
 }
