@@ -48,7 +48,6 @@ public class GameObject : Object
         AddComponent<Transform>();
     }
 
-    public GameObject gameObject => this;
     public Transform transform => GetComponent<Transform>();
 
     public T AddComponent<T>() where T : Component, new() {
