@@ -63,10 +63,10 @@ public class Cursor : MonoBehaviour
     }
 
     public void AddWindow(GameObject window, bool pushToLine2 = false) {
-        Transform transform = windowLine1;
-        if (pushToLine2) transform = windowLine2;
+        Transform windowLine = windowLine1;
+        if (pushToLine2) windowLine = windowLine2;
 
-        window.transform.SetParent(transform, false);
+        window.transform.SetParent(windowLine, false);
 
         LayoutRebuild(window);
     }
